@@ -20,9 +20,6 @@ public class GameOverDialog
     public bool isShown = false;
 
 	bool isGameOverWithinTime = false;
-	/// <summary>
-	/// Never given a value, so it stays the default empty Rect.
-	/// </summary>
 	private Rect rect ;
     private Texture2D animation;
 
@@ -45,6 +42,7 @@ public class GameOverDialog
        button_restart.label.fontSize = (int)Utils.getX(22f);
        
         stars = new Texture2D[3];
+        rect = new Rect(Screen.width / 2 - Utils.getX(dialog.width) / 2, Screen.height / 2 - Utils.getY(dialog.height) / 2, Utils.getX(dialog.width), Utils.getY(dialog.height));
     }
     public event OnClickEvent Button_Restart_OnClick;
     public event OnClickEvent Button_MainMenu_OnClick;

@@ -555,8 +555,8 @@ public class GamePlayScript : MonoBehaviour
 	//*************************************************************************
 	private void Update()
 	{
-		// Escape opens pause only while a game-over dialog is shown without the game being over.
-		if (gameOverDialog.isShown && !isGameOver && Input.GetKeyDown(KeyCode.Escape))
+		// Escape opens pause while no game-over dialog is shown and the game is not over.
+		if (!gameOverDialog.isShown && !isGameOver && Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainMenu_Button_Pause_OnClick();
 		}

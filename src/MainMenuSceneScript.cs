@@ -161,6 +161,9 @@ public class MainMenuSceneScript :MonoBehaviour
 		rateusDialog = new RateUsDialog();
 		
 		rateusDialog.RateUs_Button_Later_OnClick += RateUs_Button_Later_OnClick;
+		// "rateus" counts returns to the menu; -1 means the game was rated.
+		if (PlayerPrefs.GetInt ("rateus") >= 3)
+			rateusDialog.Show ();
 		
 		// Limit ads
 		PlayerPrefs.SetInt ("ads", 1);
