@@ -137,7 +137,7 @@ public static class Scenes
 		s.FivePassenger = Box("FivePassenger", new Vector3(-5, 0, 0), new Vector3(4, 3, 1));
 		s.tenpassenger = Box("tenpassenger", new Vector3(0, 0, 0), new Vector3(4, 3, 1));
 		s.MaxEarnig = Box("MaxEarnig", new Vector3(5, 0, 0), new Vector3(4, 3, 1));
-		s.backButton = Box("backButton", new Vector3(-7, -4, 0), new Vector3(1.5f, 1, 1));
+		s.backButton = Box("backButton", new Vector3(-7, 4, 0), new Vector3(1.5f, 1, 1));
 		s.LevelLockedMessage = Box("LevelLockedMessage", new Vector3(0, 0, -1), new Vector3(8, 5, 1));
 		s.OkButton = Box("OkButton", new Vector3(0, -2, -2), new Vector3(2, 1, 1), s.LevelLockedMessage);
 		s.LevelLockedMessage.SetActive(false);
