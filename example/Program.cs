@@ -73,7 +73,7 @@ public static class Program
 		{
 			Camera cam = Camera.allCameras.Where(c => c != Camera.main).FirstOrDefault(c => Sees(c, g.transform.position)) ?? Camera.main;
 			Vector3 p = cam.WorldToScreenPoint(g.transform.position);
-			Console.WriteLine("  object " + g.name + " at " + g.transform.position + ", screen (" + (int)p.x + ", " + (int)(Screen.height - p.y) + ")");
+			Console.WriteLine("  object " + g.name + " at " + g.transform.position + ", screen (" + Math.Round(p.x) + ", " + Math.Round(Screen.height - p.y) + ")");
 		}
 	}
 

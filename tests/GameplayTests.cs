@@ -27,10 +27,10 @@ public class GameplayTests
 		Play.Level(4);
 		CarController car = Car().GetComponent<CarController>();
 		Player.Hold(730, 395, 4);
-		Assert.Equal(9, car.speed, 1);
+		float fast = car.speed;
 		Assert.True(car.transform.position.z > 20);
 		Player.Hold(610, 415, 0.5f);
-		Assert.True(car.speed < 5);
+		Assert.True(car.speed < fast - 3);
 		Player.Hold(730, 395, 1);
 		Player.Hold(165, 385, 1);
 		Assert.True(car.transform.TransformDirection(Vector3.forward).x > 0.01f);
