@@ -3,25 +3,18 @@ using UnityEngine;
 /// <summary>
 /// Tells the player that the coins do not cover the car; Ok hides it.
 /// </summary>
-public class NotEnoughCoinsDialog
+public class NotEnoughCoinsDialog : DialogBase
 {
-	private GUISkin button_ok;
-	private Texture2D dialog;
-	public bool isShown = false;
-	private Rect rect;
-	public NotEnoughCoinsDialog ()
+	private GUISkin button_ok = Skin ("Selection Screens/Button_Ok");
+	public NotEnoughCoinsDialog () : base ("Dialog_NotEnoughCoins")
 	{
-		dialog = (Texture2D) Resources.Load ("Dialogs/Dialog_NotEnoughCoins", typeof(Texture2D));
-		button_ok = (GUISkin) Resources.Load ("GUISkins/Selection Screens/Button_Ok", typeof(GUISkin));
-		rect = new Rect (Screen.width / 2 - Utils.getX (dialog.width) / 2, Screen.height / 2 - Utils.getY (dialog.height) / 2, Utils.getX (dialog.width), Utils.getY (dialog.height));
 	}
 	public void OnGUI ()
 	{
 		if (isShown) {
-			GUI.DrawTexture (rect, dialog);
-			GUI.skin = button_ok;
-			if (GUI.Button (new Rect (Utils.getX(350), Utils.getY(280), Utils.getX(button_ok.button.active.background.width), Utils.getY(button_ok.button.active.background.height)), string.Empty)) {
-				isShown = false;
+			DrawDialog ();
+			if (Button (button_ok, 350)) {
+				Hide ();
 			}
 		}
 	}
