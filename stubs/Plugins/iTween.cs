@@ -7,7 +7,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeInBack }
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	bool fade;
 	float to, from, time, elapsed;
@@ -69,8 +69,6 @@ public class iTween : MonoBehaviour
 		float t = elapsed / time;
 		if (loop == LoopType.pingPong)
 			t = t % 2 > 1 ? 2 - t % 2 : t % 2;
-		else if (loop == LoopType.loop)
-			t %= 1;
 		else if (t >= 1)
 		{
 			t = 1;

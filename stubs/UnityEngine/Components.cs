@@ -70,16 +70,15 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Rect rect;
-		public Texture2D texture;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, name = texture.name };
+			return new Sprite { rect = rect, name = texture.name };
 		}
 	}
 
 	public class AudioClip : Object { }
 
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode { Logarithmic, Linear }
 
 	/// <summary>Plays nothing; it remembers what it was asked to play.</summary>
 	public class AudioSource : Behaviour

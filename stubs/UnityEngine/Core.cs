@@ -39,8 +39,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -82,8 +80,6 @@ namespace UnityEngine
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 
 		public T[] GetComponents<T>() where T : class { return components.OfType<T>().ToArray(); }
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
 		public void SendMessage(string methodName, object value)
 		{
@@ -222,7 +218,6 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 		public void Translate(float x, float y, float z) { position += rotation * new Vector3(x, y, z); }

@@ -3,7 +3,7 @@
 // (y from the top).
 namespace UnityEngine
 {
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal, Bold }
 
 	public class GUIStyleState
 	{
@@ -12,7 +12,7 @@ namespace UnityEngine
 
 	public class GUIStyle
 	{
-		public GUIStyleState normal = new GUIStyleState(), active = new GUIStyleState(), hover = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState(), active = new GUIStyleState();
 		public int fontSize;
 		public FontStyle fontStyle;
 	}
@@ -24,7 +24,7 @@ namespace UnityEngine
 		/// <summary>A skin whose button shows the texture in every state.</summary>
 		public GUISkin(Texture2D buttonBackground)
 		{
-			button.normal.background = button.active.background = button.hover.background = buttonBackground;
+			button.normal.background = button.active.background = buttonBackground;
 			name = buttonBackground.name;
 		}
 	}

@@ -40,20 +40,16 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point;
 		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct ContactPoint
 	{
 		public Collider thisCollider, otherCollider;
-		public Vector3 point;
 	}
 
 	public class Collision
 	{
 		public ContactPoint[] contacts;
-		public Collider collider { get { return contacts[0].otherCollider; } }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public static class Physics
@@ -121,7 +117,7 @@ namespace UnityEngine
 		{
 			object arg = other;
 			if (!message.StartsWith("OnTrigger"))
-				arg = new Collision { contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other, point = other.transform.position } } };
+				arg = new Collision { contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other } } };
 			// The message goes to the collider's object and up to its root, as to a rigidbody.
 			for (Transform t = self.transform; t != null; t = t.parent)
 				t.gameObject.SendMessage(message, arg);

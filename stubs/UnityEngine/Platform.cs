@@ -20,10 +20,9 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	/// <summary>What the player does in the next frame; the host sets it through Set.</summary>
 	public static class Input
@@ -67,12 +66,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { LandscapeLeft, AutoRotation }
 
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
@@ -82,7 +80,7 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, Android, IPhonePlayer }
+	public enum RuntimePlatform { Android }
 
 	public static class Application
 	{
@@ -116,7 +114,6 @@ namespace UnityEngine
 		}
 
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-		public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
