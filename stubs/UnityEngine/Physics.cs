@@ -142,7 +142,9 @@ namespace UnityEngine
 				Send(p.Item1, p.Item2, message);
 				Send(p.Item2, p.Item1, message);
 			}
-			foreach (Tuple<Collider, Collider> p in touching.Where(p => !now.Contains(p) && !p.Item1.isTrigger && !p.Item2.isTrigger))
+			// Pairs left behind by a level load or a destroyed object end without a message.
+			foreach (Tuple<Collider, Collider> p in touching.Where(p => !now.Contains(p) && !p.Item1.isTrigger && !p.Item2.isTrigger
+				&& live.Contains(p.Item1) && live.Contains(p.Item2)))
 			{
 				Send(p.Item1, p.Item2, "OnCollisionExit");
 				Send(p.Item2, p.Item1, "OnCollisionExit");
