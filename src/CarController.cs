@@ -26,7 +26,7 @@ public class CarController : MonoBehaviour
 	{
 		started = start;
 		gameGUI = GameObject.Find ("Gameplay").GetComponent<GamePlayScript> ().gameGUI;
-		if (start && audio) {
+		if (start) {
 			audio.Play ();
 		}
 	}

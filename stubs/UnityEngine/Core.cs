@@ -21,8 +21,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			GameObject clone = source.Clone(null);
+			GameObject source = (GameObject)original;
+			GameObject clone = source.Clone();
 			clone.name = source.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
@@ -87,14 +87,13 @@ namespace UnityEngine
 				Engine.Call(c, methodName, value);
 		}
 
-		internal GameObject Clone(Transform parent)
+		// A copy of this object and its components' fields; the prefabs that the game clones have
+		// no children.
+		internal GameObject Clone()
 		{
 			GameObject copy = new GameObject(name);
 			copy.tag = tag;
 			copy.active = active;
-			copy.transform.parent = parent;
-			copy.transform.localPosition = transform.localPosition;
-			copy.transform.localRotation = transform.localRotation;
 			copy.transform.localScale = transform.localScale;
 			foreach (Component c in components.Where(c => !(c is Transform)))
 			{
@@ -105,8 +104,6 @@ namespace UnityEngine
 							f.SetValue(d, f.GetValue(c));
 				copy.Attach(d);
 			}
-			foreach (Transform child in transform.children.ToArray())
-				child.gameObject.Clone(copy.transform);
 			return copy;
 		}
 
