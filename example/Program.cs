@@ -66,15 +66,18 @@ public static class Program
 	}
 
 	/// <summary>The active objects that have a collider or a sprite, with the screen point of the camera that
-	/// sees them (a HUD camera where one does, else the main camera).</summary>
+	/// sees them (a HUD camera where one does, else the main camera) and the sprite shown; then the active cameras.</summary>
 	static void Look()
 	{
 		foreach (GameObject g in Engine.objects.Where(g => g.activeInHierarchy && (g.GetComponent<Collider>() != null || g.GetComponent<SpriteRenderer>() != null)))
 		{
 			Camera cam = Camera.allCameras.Where(c => c != Camera.main).FirstOrDefault(c => Sees(c, g.transform.position)) ?? Camera.main;
 			Vector3 p = cam.WorldToScreenPoint(g.transform.position);
-			Console.WriteLine("  object " + g.name + " at " + g.transform.position + ", screen (" + Math.Round(p.x) + ", " + Math.Round(Screen.height - p.y) + ")");
+			SpriteRenderer r = g.GetComponent<SpriteRenderer>();
+			Console.WriteLine("  object " + g.name + " at " + g.transform.position + ", screen (" + Math.Round(p.x) + ", " + Math.Round(Screen.height - p.y) + ")" + (r != null && r.sprite != null ? ", sprite " + r.sprite.name : ""));
 		}
+		foreach (Camera c in Camera.allCameras)
+			Console.WriteLine("  camera " + c.name + " at " + c.transform.position);
 	}
 
 	static bool Sees(Camera c, Vector3 p)

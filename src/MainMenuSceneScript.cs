@@ -25,8 +25,8 @@ public class MainMenuSceneScript :MonoBehaviour
 
 	/// <summary>
 	/// Public and static, so other scripts can read it; set true while the exit confirmation or
-	/// driving-style panel is open, and cleared by no, by either toggle and by the rate-us Later
-	/// button.
+	/// driving-style panel or the rate-us dialog is open, and cleared by no, by either toggle and by
+	/// the rate-us Later button.
 	/// </summary>
 	public static bool disableButtons = false;
 
@@ -162,8 +162,10 @@ public class MainMenuSceneScript :MonoBehaviour
 		
 		rateusDialog.RateUs_Button_Later_OnClick += RateUs_Button_Later_OnClick;
 		// "rateus" counts returns to the menu; -1 means the game was rated.
-		if (PlayerPrefs.GetInt ("rateus") >= 3)
+		if (PlayerPrefs.GetInt ("rateus") >= 3) {
 			rateusDialog.Show ();
+			disableButtons = true;
+		}
 		
 		// Limit ads
 		PlayerPrefs.SetInt ("ads", 1);

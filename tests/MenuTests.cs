@@ -105,9 +105,13 @@ public class MenuTests
 		Play.Fresh();
 		PlayerPrefs.SetInt("rateus", 3);
 		Play.Load(1);
+		Player.Click(400, 384);
+		Assert.Equal(1, Application.loadedLevel);
 		Play.Press("GUISkins/Main Menu/Button_Later");
 		Assert.Null(Play.Gui("Dialogs/Dialog_RateUs"));
 		Assert.True(Play.Played(Play.Obj("MainMenu"), "Sounds/click"));
+		Player.Click(400, 384);
+		Assert.Equal(2, Application.loadedLevel);
 
 		Play.Load(1);
 		Play.Press("GUISkins/Main Menu/Button_Rate");
