@@ -14,10 +14,10 @@ public static class Player
 			Engine.Frame(FrameTime);
 	}
 
-	static void Mouse(float x, float y, bool held, Touch[] touches = null, KeyCode key = KeyCode.None)
+	static void Mouse(float x, float y, bool held)
 	{
 		mouse = new Vector3(x, Screen.height - y, 0);
-		Input.Set(mouse, held, touches, key);
+		Input.Set(mouse, held);
 	}
 
 	/// <summary>Press and release the left button at X, Y.</summary>

@@ -16,7 +16,7 @@ public static class Scenes
 		Player.Frames(2);
 	}
 
-	public static void Build(int level)
+	static void Build(int level)
 	{
 		switch (level)
 		{
@@ -47,11 +47,11 @@ public static class Scenes
 		return g;
 	}
 
-	public static Texture2D Tex(string name, int width, int height) { return new Texture2D(width, height) { name = name }; }
+	static Texture2D Tex(string name, int width, int height) { return new Texture2D(width, height) { name = name }; }
 
-	public static GUISkin Skin(string name, int width, int height) { return new GUISkin(Tex(name, width, height)); }
+	static GUISkin Skin(string name, int width, int height) { return new GUISkin(Tex(name, width, height)); }
 
-	public static Sprite Sprite(string name, int width, int height) { return UnityEngine.Sprite.Create(Tex(name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f)); }
+	static Sprite Sprite(string name, int width, int height) { return UnityEngine.Sprite.Create(Tex(name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f)); }
 
 	public static AudioClip Clip(string path) { return (AudioClip)Resources.Load(path, typeof(AudioClip)); }
 
