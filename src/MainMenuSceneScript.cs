@@ -26,7 +26,7 @@ public class MainMenuSceneScript :MonoBehaviour
 	/// <summary>
 	/// Public and static, so other scripts can read it; set true while the exit confirmation or
 	/// driving-style panel or the rate-us dialog is open, and cleared by no, by either toggle and by
-	/// the rate-us Later button.
+	/// the rate-us Rate and Later buttons.
 	/// </summary>
 	public static bool disableButtons = false;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Asks the player to rate the game. Rate opens the store page and stores "rateus" = -1 so the
-/// dialog is not shown again; Later raises RateUs_Button_Later_OnClick.
+/// dialog is not shown again, then lets the menu buttons answer; Later raises RateUs_Button_Later_OnClick.
 /// </summary>
 public class RateUsDialog : DialogBase
 {
@@ -20,6 +20,7 @@ public class RateUsDialog : DialogBase
 				PlayerPrefs.SetInt ("rateus", -1);
 				PlayerPrefs.Save ();
 				Hide ();
+				MainMenuSceneScript.disableButtons = false;
 			}
 			if (Button (button_later, 430)) {
 				RateUs_Button_Later_OnClick ();

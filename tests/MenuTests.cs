@@ -117,6 +117,8 @@ public class MenuTests
 		Play.Press("GUISkins/Main Menu/Button_Rate");
 		Assert.True(Play.Logged("Open URL: market://details?id=com.example.busdriver3dsimulator"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("rateus"));
+		Player.Click(400, 384);
+		Assert.Equal(2, Application.loadedLevel);
 		Play.Load(1);
 		Assert.Null(Play.Gui("Dialogs/Dialog_RateUs"));
 	}
