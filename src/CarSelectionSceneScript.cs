@@ -216,6 +216,7 @@ public class CarSelectionSceneScript : MonoBehaviour {
 	  Play_ButtonClickSound();
 
 	  noCoinsDialog.Hide();
+	  notEnoughCashDialog.Hide();
 	  enableGUI = true;
 	}
 

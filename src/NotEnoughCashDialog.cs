@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Tells the player that the rupees do not cover the car; Ok hides it, then raises its event.
+/// Tells the player that the rupees do not cover the car; Ok raises its event, whose handler hides it.
 /// </summary>
 public class NotEnoughCashDialog : DialogBase
 {
@@ -14,7 +14,6 @@ public class NotEnoughCashDialog : DialogBase
 		if (isShown) {
 			DrawDialog ();
 			if (Button (button_ok, 350)) {
-				Hide ();
 				NoCash_Button_Ok_OnClick ();
 			}
 		}
