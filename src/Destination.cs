@@ -88,6 +88,12 @@ public class Destination : MonoBehaviour
                     temp = i;
                 }
             }
+            // Anything else under the car, such as the road, refills the bar as a miss does.
+            if (!startDetection)
+            {
+                start = Time.time;
+                rect1.width = Utils.getX(116f);
+            }
         }
         else if (hit.collider == null && !startDetection)
         {

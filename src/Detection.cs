@@ -107,6 +107,12 @@ public class Detection : MonoBehaviour
 
                 }
 
+                // Anything else under the car, such as the road, refills the bar as a miss does.
+                if (!startDetection)
+                {
+                    start = Time.time;
+                    rect1.width = Utils.getX(116f);
+                }
 
             }
             else if (hit.collider == null && !startDetection)

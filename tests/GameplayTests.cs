@@ -110,6 +110,13 @@ public class GameplayTests
 		Player.Wait(5);
 		Assert.False(Play.Obj("stop0").activeSelf);
 		Assert.True(Play.Obj("end0").activeSelf);
+
+		// A brief stop over a passenger, then on over the road: the next stop's bar starts full.
+		Play.Level(4);
+		Play.DriveLeg();
+		Play.DriveLeg();
+		Play.DriveLeg();
+		Assert.True(Play.Gui("GamePlay/loading2").rect.width > 100);
 	}
 
 	[Fact]
@@ -127,6 +134,14 @@ public class GameplayTests
 		Assert.Equal(4, PlayerPrefs.GetInt("passengers"));
 		Assert.Equal(1, PlayerPrefs.GetInt("RemainingCustomer"));
 		Assert.False(Play.Obj("end0").activeSelf);
+		// The next ride waits for the full bar at both of its stops again.
+		Play.DriveLeg();
+		Assert.NotNull(Play.Gui("GamePlay/loading2"));
+		Player.Wait(16);
+		Play.DriveLeg();
+		Assert.NotNull(Play.Gui("GamePlay/loading2"));
+		Player.Wait(15);
+		Assert.Equal(20, PlayerPrefs.GetInt("rupees"));
 
 		Play.Level(6, maxEarning: 1);
 		PickUp();
