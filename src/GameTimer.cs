@@ -27,10 +27,10 @@ public class GameTimer : MonoBehaviour
 	private Rect timebar_rect;
 	public GUISkin TimerShow;
 //*********************************************************************************************************
-//							Constructor Name "GameTimer"
+//							Awake: loads the art, which a constructor may not do
 //*********************************************************************************************************
 	
-	public GameTimer()
+	void Awake()
 	{
 		// asset load
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
