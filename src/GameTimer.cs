@@ -149,8 +149,9 @@ public class GameTimer : MonoBehaviour
 	public void Decrement(float t)
 	{
 		start -= t;
+		// start may not precede the level's load; the penalty stays, up to that point.
 		if(start < 0.0)
-			reset();
+			start = 0.0;
 	}
 	
 	/// <summary>

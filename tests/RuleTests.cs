@@ -7,7 +7,7 @@ using Xunit;
 public class RuleTests
 {
 	[Fact]
-	public void GameTimerSkipsPausedTimeTogglesOncePerLengthAndResetsPastTheEdges()
+	public void GameTimerSkipsPausedTimeTogglesOncePerLengthAndKeepsItsStartWithinTheLevel()
 	{
 		Play.Fresh();
 		Engine.Clear();
@@ -34,10 +34,10 @@ public class RuleTests
 		timer.Decrement(3);
 		Assert.Equal(7, timer.GetElapsedTime());
 		timer.Decrement(100);
-		Assert.Equal(0, timer.GetElapsedTime());
+		Assert.Equal(9, timer.GetElapsedTime());
 		Player.Wait(1.1f);
 		timer.Increment(0.5f);
-		Assert.Equal(0, timer.GetElapsedTime());
+		Assert.Equal(9, timer.GetElapsedTime());
 		timer.Increment(100);
 		Player.Wait(0.5f);
 		Assert.Equal(0, timer.GetElapsedTime());
