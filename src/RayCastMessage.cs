@@ -18,8 +18,8 @@ public class RayCastMessage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Physics.Raycast(transform.localPosition ,transform.TransformDirection(Vector3.forward),out hit ,20f)){
-			Debug.DrawLine(transform.localPosition,hit.point,Color.magenta);
+		if(Physics.Raycast(transform.position ,transform.TransformDirection(Vector3.forward),out hit ,20f)){
+			Debug.DrawLine(transform.position,hit.point,Color.magenta);
 		}
 	}
 }

@@ -96,8 +96,10 @@ public class ComponentTests
 		Player.Wait(0.5f);
 		Assert.Equal(1, figure.GetComponent<Renderer>().material.color.a, 1);
 
-		RayCastMessage ray = Scenes.Obj("eye", new Vector3(0, 0, 0)).AddComponent<RayCastMessage>();
-		GameObject wall = Scenes.Box("wall", new Vector3(0, 0, 12), Vector3.one);
+		GameObject head = Scenes.Obj("head", new Vector3(0, 5, 0));
+		RayCastMessage ray = Scenes.Obj("eye", new Vector3(0, 5, 0), head).AddComponent<RayCastMessage>();
+		GameObject wall = Scenes.Box("wall", new Vector3(0, 5, 12), Vector3.one);
+		Scenes.Box("low wall", new Vector3(0, 0, 10), Vector3.one);
 		Player.Frames(1);
 		Assert.Same(wall, ray.hit.collider.gameObject);
 
