@@ -287,12 +287,12 @@ public class Destination : MonoBehaviour
 
     }
     /// <summary>
-    /// Runs the stop timer in OnGUI, which can be called several times per frame, so the bar
-    /// shrinks by getX(0.5) per call, not at a fixed speed per second.
+    /// Runs the stop timer in OnGUI on its repaint pass alone, once a frame, so the bar
+    /// shrinks by getX(0.5) per frame, not at a fixed speed per second.
     /// </summary>
     void OnGUI()
     {
-        if (startDetection)
+        if (startDetection && Event.current.type == EventType.Repaint)
         {
 
             if (rect1.width > 0)

@@ -199,7 +199,8 @@ public class Detection : MonoBehaviour
     void OnGUI()
     {
 
-        if (startDetection)
+        // Counted on the repaint pass alone, so the bar and the door delay advance once a frame.
+        if (startDetection && Event.current.type == EventType.Repaint)
         {
 
             if (rect1.width > 0)
@@ -209,7 +210,7 @@ public class Detection : MonoBehaviour
             }
             else
             {
-                // In mode 1 the passenger timer is restarted on every OnGUI call after the bar
+                // In mode 1 the passenger timer is restarted on every frame after the bar
                 // empties, until starttime makes Update take over.
                 if (PlayerPrefs.GetInt("Mode") == 1)
                 {

@@ -5,6 +5,15 @@ namespace UnityEngine
 {
 	public enum FontStyle { Normal, Bold }
 
+	public enum EventType { Repaint }
+
+	/// <summary>The GUI event OnGUI runs for: the host runs one pass a frame, a repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public class GUIStyleState
 	{
 		public Texture2D background;
