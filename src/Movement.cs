@@ -77,9 +77,9 @@ public class Movement : MonoBehaviour {
 		{if(control)
 			{
 				taffic.notcondition(true);
-				// Moves a fixed 0.1 units along local z per frame, so speed follows the frame
-				// rate.
-				transform.Translate (0f,0f,0.1f);
+				// Moves 3 units a second along local z: the 0.1 a frame it had at Android's default
+				// 30 frames a second, now at any frame rate.
+				transform.Translate (0f,0f,3f * Time.deltaTime);
 			}
 		}
 	}
