@@ -52,8 +52,8 @@ public class Detection : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Subscribed in Start and never removed, so a destroyed Detection stays in the static SDF
-        // list.
+        // Subscribed in Start and removed in OnDestroy, so a destroyed Detection leaves the static
+        // SDF list.
         PassengerDirection.SDF += StartdetectionRetun;
         startDetection = false;
         start = Time.time;
@@ -194,6 +194,11 @@ public class Detection : MonoBehaviour
     public void set(bool istart)
     {
         IsSeated = istart;
+    }
+
+    void OnDestroy()
+    {
+        PassengerDirection.SDF -= StartdetectionRetun;
     }
 
     void OnGUI()

@@ -344,6 +344,8 @@ namespace UnityEngine
 			if (pendingLevel >= 0)
 			{
 				int level = pendingLevel;
+				foreach (Component c in GameObject.scene.SelectMany(g => g.components).ToArray())
+					Call(c, "OnDestroy");
 				GameObject.scene.Clear();
 				coroutines.Clear();
 				pendingLevel = -1;
