@@ -1,4 +1,4 @@
-// Jobs J29 to J31: the components and dialogs that the scenes are made of.
+// The components and dialogs that the scenes are made of.
 using System;
 using UnityEngine;
 using Xunit;
@@ -20,7 +20,7 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void J29_ScreenFittingAndSpriteButtons()
+	public void ScreenFittingAndSpriteButtons()
 	{
 		Empty();
 		Screen.width = 1280;
@@ -60,7 +60,7 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void J30_SmallComponents()
+	public void SmallComponents()
 	{
 		Empty();
 		GameObject lamp = new GameObject("lamp");
@@ -114,7 +114,7 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void J31_DialogsRaiseTheirEvents()
+	public void DialogsRaiseTheirEvents()
 	{
 		Empty();
 		DialogHost host = new GameObject("host").AddComponent<DialogHost>();

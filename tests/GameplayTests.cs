@@ -1,4 +1,4 @@
-// Jobs J16 to J28: the levels, driven through GamePlayScript, the car's scripts and the HUD.
+// The levels, driven through GamePlayScript, the car's scripts and the HUD.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,7 +8,7 @@ public class GameplayTests
 	static GameObject Car(string name = "taxi1") { return Play.Obj(name); }
 
 	[Fact]
-	public void J16_LevelStartsWithTheSelectedCarAndItsHud()
+	public void LevelStartsWithTheSelectedCarAndItsHud()
 	{
 		Play.Level(4, "taxi2");
 		Assert.Equal(new[] { "taxi2" }, GameObject.FindGameObjectsWithTag("Cars").Select(c => c.name));
@@ -22,7 +22,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J17_PedalsAndSteeringDriveTheCar()
+	public void PedalsAndSteeringDriveTheCar()
 	{
 		Play.Level(4);
 		CarController car = Car().GetComponent<CarController>();
@@ -43,7 +43,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J18_PauseStopsTimerAndCarUntilResumed()
+	public void PauseStopsTimerAndCarUntilResumed()
 	{
 		Play.Level(4);
 		Player.Wait(2);
@@ -62,7 +62,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J19_ExitToMenuAsksFirst()
+	public void ExitToMenuAsksFirst()
 	{
 		Play.Level(4);
 		Player.Click(750, 50);
@@ -79,7 +79,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J20_RestartReloadsTheLevel()
+	public void RestartReloadsTheLevel()
 	{
 		Play.Level(4);
 		Player.Wait(3);
@@ -97,7 +97,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J21_StoppingOverAPassengerPicksItUp()
+	public void StoppingOverAPassengerPicksItUp()
 	{
 		Play.Level(4);
 		Play.DriveLeg();
@@ -120,7 +120,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J22_StoppingOverTheDestinationPaysTheFare()
+	public void StoppingOverTheDestinationPaysTheFare()
 	{
 		Play.Level(4);
 		PickUp();
@@ -152,7 +152,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J23_LastDropOffCompletesTheLevel()
+	public void LastDropOffCompletesTheLevel()
 	{
 		Play.Level(4);
 		PlayerPrefs.SetInt("passengers", 1);
@@ -167,7 +167,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J24_TimeUpEndsTheLevel()
+	public void TimeUpEndsTheLevel()
 	{
 		Play.Level(6, maxEarning: 1);
 		Player.Wait(89);
@@ -179,7 +179,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J25_GameOverShowsTheScoreAndItsButtons()
+	public void GameOverShowsTheScoreAndItsButtons()
 	{
 		Play.Fresh();
 		PlayerPrefs.SetInt("LevelcompleteMode", 1);
@@ -200,7 +200,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J26_CameraButtonsChangeTheView()
+	public void CameraButtonsChangeTheView()
 	{
 		Play.Level(4);
 		SmoothFollow follow = Play.Obj("Main Camera").GetComponent<SmoothFollow>();
@@ -229,7 +229,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J27_TrafficDrivesUntilBlockedByThePlayer()
+	public void TrafficDrivesUntilBlockedByThePlayer()
 	{
 		Play.Level(4);
 		Player.Wait(8.2f);
@@ -247,7 +247,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void J28_CoinIsGrabbedOrExpires()
+	public void CoinIsGrabbedOrExpires()
 	{
 		Play.Fresh();
 		Engine.Clear();

@@ -1,11 +1,11 @@
-// Jobs J1 to J7: the main menu, played through its scene scripts.
+// The main menu, played through its scene scripts.
 using UnityEngine;
 using Xunit;
 
 public class MenuTests
 {
 	[Fact]
-	public void J1_PlayShowsLoadingAndOpensCarSelection()
+	public void PlayShowsLoadingAndOpensCarSelection()
 	{
 		Play.Fresh();
 		GameObject menu = Play.Obj("MainMenu"), loading = Play.Obj("loading");
@@ -17,7 +17,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_MoreOpensTheMakersApps()
+	public void MoreOpensTheMakersApps()
 	{
 		Play.Fresh();
 		Player.Click(664, 408);
@@ -25,7 +25,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_EscapeAsksBeforeQuitting()
+	public void EscapeAsksBeforeQuitting()
 	{
 		Play.Fresh();
 		Player.Key("Escape");
@@ -41,7 +41,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_SteeringButtonFlipsTheDrivingStyle()
+	public void SteeringButtonFlipsTheDrivingStyle()
 	{
 		Play.Fresh();
 		MainMenuSceneScript menu = Play.Obj("MainMenu").GetComponent<MainMenuSceneScript>();
@@ -61,7 +61,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_MusicButtonMutesAndUnmutes()
+	public void MusicButtonMutesAndUnmutes()
 	{
 		Play.Fresh();
 		MainMenuSceneScript menu = Play.Obj("MainMenu").GetComponent<MainMenuSceneScript>();
@@ -75,7 +75,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_PromoImageSlidesInAndOut()
+	public void PromoImageSlidesInAndOut()
 	{
 		Play.Fresh(promo: true);
 		GameObject image = Play.Obj("gameimmage"), buttons = Play.Obj("Buttons");
@@ -100,7 +100,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7_RateUsShowsAfterThreeReturnsUntilRated()
+	public void RateUsShowsAfterThreeReturnsUntilRated()
 	{
 		Play.Fresh();
 		PlayerPrefs.SetInt("rateus", 3);

@@ -1,4 +1,4 @@
-// The rules and branches that the jobs rest on: the level timer, the level unlock, the traffic's
+// The rules and branches that the game rests on: the level timer, the level unlock, the traffic's
 // rays and the car's speed.
 using System.Linq;
 using UnityEngine;

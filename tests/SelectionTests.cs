@@ -1,4 +1,4 @@
-// Jobs J8 to J15: car selection and level selection, played through their scene scripts.
+// Car selection and level selection, played through their scene scripts.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,7 +14,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J8_NextAndPrevBrowseTheCars()
+	public void NextAndPrevBrowseTheCars()
 	{
 		CarSelectionSceneScript s = Cars();
 		Assert.Contains(" 0", Play.Labels());
@@ -32,7 +32,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J9_PlayStoresTheUnlockedCar()
+	public void PlayStoresTheUnlockedCar()
 	{
 		Cars();
 		Play.Press("play");
@@ -45,7 +45,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J10_UnlockBuysWithEnoughRupeesOnly()
+	public void UnlockBuysWithEnoughRupeesOnly()
 	{
 		Cars(100);
 		Play.Press("next");
@@ -74,7 +74,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J11_BackReturnsToTheMenu()
+	public void BackReturnsToTheMenu()
 	{
 		Cars();
 		Play.Press("back");
@@ -82,7 +82,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J12_CheckCarUnlockPicksTheBestLockedCarTheCashBuys()
+	public void CheckCarUnlockPicksTheBestLockedCarTheCashBuys()
 	{
 		Cars();
 		Assert.Equal("taxi3", CarSelectionSceneScript.checkCarUnlock(200, 0));
@@ -102,7 +102,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J13_FivePassengersAndBack()
+	public void FivePassengersAndBack()
 	{
 		Levels(0);
 		GameObject loading = Play.Obj("loading");
@@ -117,7 +117,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J14_TenPassengersIsLockedUntilOneLevelIsWon()
+	public void TenPassengersIsLockedUntilOneLevelIsWon()
 	{
 		Levels(0);
 		GameObject menu = Play.Obj("LevelSelection");
@@ -135,7 +135,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J15_MaxEarningIsLockedUntilTwoLevelsAreWon()
+	public void MaxEarningIsLockedUntilTwoLevelsAreWon()
 	{
 		Levels(1);
 		Player.Click(640, 240);
