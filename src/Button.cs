@@ -17,7 +17,7 @@ public class Button : MonoBehaviour {
 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 
-		render = gameObject.GetComponent<SpriteRenderer>().renderer as SpriteRenderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 	}
 
 

@@ -12,7 +12,7 @@ public class Dailogesbutton : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		render = (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	// Update is called once per frame

@@ -511,8 +511,8 @@ public class GamePlayScript : MonoBehaviour
 		int elapsedTime = gameTimer.GetElapsedTime();
 		PlayerPrefs.SetString("time",""+elapsedTime+" sec");
 		// Splits elapsed seconds for display: 125 gives mm 2 and ss 5.
-		PlayerPrefs.SetInt("mm",(int)elapsedTime/60);
-		PlayerPrefs.SetInt("ss",(int)elapsedTime%60);
+		PlayerPrefs.SetInt("mm",elapsedTime/60);
+		PlayerPrefs.SetInt("ss",elapsedTime%60);
 		Handheld.Vibrate();
 		bool action = false;
 		if(val == 1)  // Level complete value
@@ -593,8 +593,8 @@ public class GamePlayScript : MonoBehaviour
 		}
 		GUI.skin = skin_font;
 		if(font){
-		GUI.Label(new Rect( Utils.getX((float)110.0),Utils.getY((float)140.0),(float)200,(float)100),""+PlayerPrefs.GetInt("rupees"));
-		GUI.Label(new Rect( Utils.getX((float)110.0),Utils.getY((float)170.0),(float)200,(float)100),""+PlayerPrefs.GetInt("passengers"));
+		GUI.Label(new Rect( Utils.getX(110f),Utils.getY(140f),200,100),""+PlayerPrefs.GetInt("rupees"));
+		GUI.Label(new Rect( Utils.getX(110f),Utils.getY(170f),200,100),""+PlayerPrefs.GetInt("passengers"));
 		}
 		//Game Over Dialog
 		GUI.depth = 1;

@@ -39,8 +39,8 @@ public class GameTimer : MonoBehaviour
 		this.TimerShow = (GUISkin)Resources.Load("GUISkins/Game Play/TimerSkin", typeof(GUISkin));
 		//end
 		
-		timebar_rect = new Rect(Utils.getX((float)522.0), Utils.getY((float)22.0), 
-			Utils.getX((float)(texture_gameplay_timebar.width)), Utils.getX((float)(texture_gameplay_timebar.height)));
+		timebar_rect = new Rect(Utils.getX(522f), Utils.getY(22f), 
+			Utils.getX(texture_gameplay_timebar.width), Utils.getX(texture_gameplay_timebar.height));
 	}
 	
 	//*********************************************************************************************************
@@ -48,7 +48,7 @@ public class GameTimer : MonoBehaviour
 	//*********************************************************************************************************
 	public void ResetTime()
 	{
-		timebar_rect.width = Utils.getX((float)(texture_gameplay_timebar.width));
+		timebar_rect.width = Utils.getX(texture_gameplay_timebar.width);
 		start = Time.timeSinceLevelLoad;
 	}
 	
@@ -60,22 +60,22 @@ public class GameTimer : MonoBehaviour
 		// Drawn behind GamePlayScript's dialogs, which use depth 1.
 		GUI.depth = 2;
 		GUI.skin = TimerShow;
-		TimerShow.label.fontSize=(int)Utils.getX((float)21);
+		TimerShow.label.fontSize=(int)Utils.getX(21);
 		UniversalTime =(int)seconds;
 		if(isComplete){
 			if(PlayerPrefs.GetInt ("Mode") == 1)
 			{
-				GUI.Label (new Rect(Utils.getX((float)60),Utils.getY((float)202),Utils.getX((float)100),Utils.getY((float)60)),""+((int)seconds)+"/90");
+				GUI.Label (new Rect(Utils.getX(60),Utils.getY(202),Utils.getX(100),Utils.getY(60)),""+((int)seconds)+"/90");
 			}
 			else
 			{
 				if(PlayerPrefs.GetInt ("MaxEarning")==2)
 				{
-					GUI.Label (new Rect(Utils.getX((float)60),Utils.getY((float)202),Utils.getX((float)110),Utils.getY((float)60)),""+((int)seconds)+"/800");
+					GUI.Label (new Rect(Utils.getX(60),Utils.getY(202),Utils.getX(110),Utils.getY(60)),""+((int)seconds)+"/800");
 				}
 				if(PlayerPrefs.GetInt ("MaxEarning")==0)
 				{
-					GUI.Label (new Rect(Utils.getX((float)60),Utils.getY((float)202),Utils.getX((float)100),Utils.getY((float)60)),""+((int)seconds)+"/400");
+					GUI.Label (new Rect(Utils.getX(60),Utils.getY(202),Utils.getX(100),Utils.getY(60)),""+((int)seconds)+"/400");
 				}
 			}
 		}

@@ -139,7 +139,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	/// </summary>
 	float getY(float valY)
 	{
-		float temp = (valY)/(float)480.0 *100;
+		float temp = (valY)/480.0f *100;
 		return (temp/100)*Screen.height;
 	}																		
 	

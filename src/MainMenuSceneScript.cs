@@ -144,7 +144,7 @@ public class MainMenuSceneScript :MonoBehaviour
 		
 		// The music source is added at run time, so the menu music does not depend on an
 		// AudioSource set up in the scene.
-		mainmenuSource = (AudioSource)transform.gameObject.AddComponent<AudioSource>();
+		mainmenuSource = transform.gameObject.AddComponent<AudioSource>();
 		mainmenuSource.clip = Menubackground;
 		mainmenuSource.loop = true;
 		mainmenuSource.playOnAwake = true;

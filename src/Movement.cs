@@ -27,7 +27,7 @@ public class Movement : MonoBehaviour {
 	void Update () {
 		
 		// Taffic is fetched again every frame from the camera object found in Start.
-		taffic = obj.GetComponent<Taffic>() as Taffic;
+		taffic = obj.GetComponent<Taffic>();
 		
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		control = true;

@@ -17,7 +17,7 @@ public class MultiresolutionObject : MonoBehaviour
 	void Start()
 	{								
 		Screen.orientation = ScreenOrientation.AutoRotation;
-		render =(SpriteRenderer) gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 		Vector3 center = Camera.main.WorldToScreenPoint(render.transform.localScale);
 		
 		
