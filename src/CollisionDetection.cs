@@ -4,7 +4,7 @@ public class CollisionDetection : MonoBehaviour {
 
     private bool isCollided;
     private bool isCollideEnter;
-    private bool tag;
+    private bool isTouchingCollider;
     
 
 	// Use this for initialization
@@ -24,9 +24,6 @@ public class CollisionDetection : MonoBehaviour {
             Debug.Log(contactPoint.thisCollider.name + "     " + contactPoint.thisCollider.tag + "     " + contactPoint.otherCollider.name + "    " + contactPoint.otherCollider.tag);
             if(contactPoint.thisCollider.tag == "Collider")
             {
-                // The lookup result is never used.
-                GameObject gamePlayGO = GameObject.FindGameObjectWithTag("GamePlay");
-
                 isCollideEnter = true;
                 break;
             }
@@ -52,23 +49,22 @@ public class CollisionDetection : MonoBehaviour {
             ContactPoint contactPoint = collision.contacts[i];
             if (contactPoint.thisCollider.tag == "Collider")
             {
-                tag = true;
+                isTouchingCollider = true;
                 break;
             }
             else
             {
-                tag = false;
+                isTouchingCollider = false;
             }
         }
 
         // isCollided is set once when contact with a "Collider"-tagged part begins and is cleared
         // when no such contact is found.
-        if (tag && !isCollided)
+        if (isTouchingCollider && !isCollided)
         {
-            GameObject gamePlayGO = GameObject.FindGameObjectWithTag("GamePlay");
             isCollided = true;
         }
-        else if (!tag)
+        else if (!isTouchingCollider)
         {
             isCollided = false;
         }
