@@ -80,11 +80,11 @@ public class MainMenuSceneScript :MonoBehaviour
 	/// True means the music is muted (volume 0) and the music button shows OnImage; it starts false
 	/// and is not stored in preferences, so music is on every time the menu loads.
 	/// </summary>
-	bool SoundPlay;
+	bool isMusicMuted;
 	/// <summary>
 	/// Set true when the steering button switches to tilt mode and false when it switches back.
 	/// </summary>
-	private bool ischeck = false;
+	private bool isTiltMode = false;
 	public Sprite tiltMode, Steeringmode;
 	
 	public GameObject loading;
@@ -123,7 +123,7 @@ public class MainMenuSceneScript :MonoBehaviour
 			AdmobAd.Instance().ShowBannerAd();
 			Chartboost.cacheInterstitial(CBLocation.Default);
 		}
-		ischeck = false;
+		isTiltMode = false;
 		#region -----check option button status-----
 
 		// A missing "steering" key reads as 0, so a first launch shows the steering-wheel sprite;
@@ -303,7 +303,7 @@ public class MainMenuSceneScript :MonoBehaviour
 					PlayerPrefs.SetInt("steering",1);
 					steering.GetComponent<SpriteRenderer>().sprite = tiltMode;
 					
-					ischeck = true;
+					isTiltMode = true;
 					disableButtons = false;
 					
 					StartCoroutine("waitfor");
@@ -318,22 +318,22 @@ public class MainMenuSceneScript :MonoBehaviour
 					disableButtons = false;
 					
 					StartCoroutine("waitfor");
-					ischeck = false;
+					isTiltMode = false;
 					Debug.Log("tit");
 				}
 			}
-			// The first press (SoundPlay false) sets the music volume to 0 and shows OnImage; the
+			// The first press (isMusicMuted false) sets the music volume to 0 and shows OnImage; the
 			// next press restores volume 1 and shows OffImage.
 			if (hit.collider.gameObject == MusicButton)
 			{
-				if (!SoundPlay)
+				if (!isMusicMuted)
 				{
 					MusicButton.GetComponent<SpriteRenderer>().sprite = OnImage;
 					transform.GetComponent<AudioSource>().volume = 0;
 					
 					disableButtons = false;
 					
-					SoundPlay = true;
+					isMusicMuted = true;
 					StartCoroutine("waitfor");
 				}
 				else
@@ -343,7 +343,7 @@ public class MainMenuSceneScript :MonoBehaviour
 					
 					disableButtons = false;
 					
-					SoundPlay = false;
+					isMusicMuted = false;
 					StartCoroutine("waitfor");
 				}
 			}
