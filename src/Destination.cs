@@ -16,15 +16,15 @@ public class Destination : MonoBehaviour
     public bool hired = false;
     GameObject car;
     public GameObject MoneyIndication, rentmoney;
-    GameObject passenger, passemger;
+    GameObject passenger, passengerEnd;
     public int previous;
-    bool bzy;
+    bool busy;
     public GameObject indicate;
     public GameObject[] Endingpoints;
     public int totalpassengers;
     bool timerFlag;
-    int temp;
-    GameObject cam;
+    int reachedIndex;
+    GameObject gameplay;
     int RemainingCustomer;
     RaycastHit hit;
     /// <summary>
@@ -46,8 +46,8 @@ public class Destination : MonoBehaviour
     {
         // Found by name, so a scene without an object called "Gameplay" makes the StopGameObjects
         // calls in Update throw.
-        cam = GameObject.Find("Gameplay");
-        passemger = GameObject.Find("passengerEnd");
+        gameplay = GameObject.Find("Gameplay");
+        passengerEnd = GameObject.Find("passengerEnd");
 
         startDetection = false;
         start = Time.time;
@@ -58,7 +58,6 @@ public class Destination : MonoBehaviour
         // and ends the level when it reaches zero.
         PlayerPrefs.SetInt("passengers", totalpassengers);
         PlayerPrefs.SetInt("RemainingCustomer", 0);
-        PlayerPrefs.Save();
         PlayerPrefs.Save();
         // The active car is looked up by the name saved under "selected_car"; Reset needs it to
         // reach that car's Detection.
@@ -77,7 +76,7 @@ public class Destination : MonoBehaviour
         Vector3 fwd = transform.TransformDirection(Vector3.up);
         startDetection = false;
         // Only a hit whose collider name equals an ending point's object name counts, so two
-        // ending points sharing a name would both match and temp ends on the last one.
+        // ending points sharing a name would both match and reachedIndex ends on the last one.
         if (Physics.Raycast(transform.position, -fwd, out hit, 5) && !GamePlayScript.isGamePaused)
         {
             for (int i = 0; i < Endingpoints.Length; i++)
@@ -85,7 +84,7 @@ public class Destination : MonoBehaviour
                 if (hit.collider.name == Endingpoints[i].gameObject.name)
                 {
                     startDetection = true;
-                    temp = i;
+                    reachedIndex = i;
                 }
             }
             // Anything else under the car, such as the road, refills the bar as a miss does.
@@ -110,7 +109,7 @@ public class Destination : MonoBehaviour
         }
 
         // Keeps the chosen destination visible for as long as a passenger is in the car.
-        if (bzy)
+        if (busy)
         {
             Endingpoints[previous].SetActive(true);
         }
@@ -136,16 +135,16 @@ public class Destination : MonoBehaviour
                     Endingpoints[previous].transform.GetChild(3).gameObject.SetActive(true);
                     Endingpoints[previous].transform.GetChild(4).gameObject.SetActive(true);
 
-                    Endingpoints[temp].transform.GetChild(0).animation.Play();
-                    Endingpoints[temp].transform.GetChild(1).animation.Play();
-                    Endingpoints[temp].transform.GetChild(2).animation.Play();
-                    Endingpoints[temp].transform.GetChild(3).animation.Play();
-                    Endingpoints[temp].transform.GetChild(4).animation.Play();
-                    cam.GetComponent<GamePlayScript>().StopGameObjects(true);
+                    Endingpoints[reachedIndex].transform.GetChild(0).animation.Play();
+                    Endingpoints[reachedIndex].transform.GetChild(1).animation.Play();
+                    Endingpoints[reachedIndex].transform.GetChild(2).animation.Play();
+                    Endingpoints[reachedIndex].transform.GetChild(3).animation.Play();
+                    Endingpoints[reachedIndex].transform.GetChild(4).animation.Play();
+                    gameplay.GetComponent<GamePlayScript>().StopGameObjects(true);
                 }
                 else
                 {
-                    cam.GetComponent<GamePlayScript>().StopGameObjects(false);
+                    gameplay.GetComponent<GamePlayScript>().StopGameObjects(false);
                     // One extra second after the walk-out before the ride is settled, so the money
                     // is paid once the animation has played.
                     if (timeFordoorClose > 0.0f)
@@ -203,21 +202,21 @@ public class Destination : MonoBehaviour
                     Endingpoints[previous].transform.GetChild(3).gameObject.SetActive(true);
                     Endingpoints[previous].transform.GetChild(4).gameObject.SetActive(true);
 
-                    Endingpoints[temp].transform.GetChild(0).animation.CrossFade("walk", 0.5f);
-                    Endingpoints[temp].transform.GetChild(1).animation.CrossFade("walk", 0.5f);
-                    Endingpoints[temp].transform.GetChild(2).animation.CrossFade("walk", 0.5f);
-                    Endingpoints[temp].transform.GetChild(3).animation.CrossFade("walk", 0.5f);
-                    Endingpoints[temp].transform.GetChild(4).animation.CrossFade("walk", 0.5f);
-                    Endingpoints[temp].transform.GetChild(0).GetComponent<passengerArrivedirection>().enabled = true;
-                    Endingpoints[temp].transform.GetChild(1).GetComponent<passengerArrivedirection>().enabled = true;
-                    Endingpoints[temp].transform.GetChild(2).GetComponent<passengerArrivedirection>().enabled = true;
-                    Endingpoints[temp].transform.GetChild(3).GetComponent<passengerArrivedirection>().enabled = true;
-                    Endingpoints[temp].transform.GetChild(4).GetComponent<passengerArrivedirection>().enabled = true;
-                    cam.GetComponent<GamePlayScript>().StopGameObjects(true);
+                    Endingpoints[reachedIndex].transform.GetChild(0).animation.CrossFade("walk", 0.5f);
+                    Endingpoints[reachedIndex].transform.GetChild(1).animation.CrossFade("walk", 0.5f);
+                    Endingpoints[reachedIndex].transform.GetChild(2).animation.CrossFade("walk", 0.5f);
+                    Endingpoints[reachedIndex].transform.GetChild(3).animation.CrossFade("walk", 0.5f);
+                    Endingpoints[reachedIndex].transform.GetChild(4).animation.CrossFade("walk", 0.5f);
+                    Endingpoints[reachedIndex].transform.GetChild(0).GetComponent<passengerArrivedirection>().enabled = true;
+                    Endingpoints[reachedIndex].transform.GetChild(1).GetComponent<passengerArrivedirection>().enabled = true;
+                    Endingpoints[reachedIndex].transform.GetChild(2).GetComponent<passengerArrivedirection>().enabled = true;
+                    Endingpoints[reachedIndex].transform.GetChild(3).GetComponent<passengerArrivedirection>().enabled = true;
+                    Endingpoints[reachedIndex].transform.GetChild(4).GetComponent<passengerArrivedirection>().enabled = true;
+                    gameplay.GetComponent<GamePlayScript>().StopGameObjects(true);
                 }
                 else
                 {
-                    cam.GetComponent<GamePlayScript>().StopGameObjects(false);
+                    gameplay.GetComponent<GamePlayScript>().StopGameObjects(false);
                     if (timeFordoorClose > 0.0f)
                     {
 
@@ -272,7 +271,7 @@ public class Destination : MonoBehaviour
 
     public void setbzy(bool set)
     {
-        bzy = set;
+        busy = set;
     }
     /// <summary>
     /// The one-second wait lets the final drop-off show before the game-over dialog opens.
@@ -340,9 +339,8 @@ public class Destination : MonoBehaviour
 
         }
         car.GetComponent("Detection").SendMessage("set", false);
-        bzy = false;
+        busy = false;
         timeFordoorClose = 1.0f;
-        opengate = false;
         opengate = false;
         timeForDoor = 2.0f;
         startime = false;

@@ -178,7 +178,7 @@ public class Detection : MonoBehaviour
                     IsSeated = true;
                     opengate = false;
                     // The index must reach Destination before setbzy, because Destination's Update
-                    // shows Endingpoints[previous] once bzy is set.
+                    // shows Endingpoints[previous] once busy is set.
                     this.transform.GetComponent("Destination").SendMessage("setarrayvalue", temp);
                     this.transform.GetComponent("Destination").SendMessage("setbzy", true);
 
