@@ -1,6 +1,6 @@
 /*
  * Cycles a follow camera through six views each time a touch begins on CameraButton, as hit by a
- * ray from Hcamera. cv holds the step to apply next. Each step sets SmoothFollow distance and
+ * ray from Hcamera. nextView holds the step to apply next. Each step sets SmoothFollow distance and
  * height, turns the pivot object or shows the inside camera, and the last step resets these and
  * returns to the first.
  */
@@ -23,11 +23,11 @@ public class Camerswitch : MonoBehaviour {
 	Ray ray;
 	GameObject Moveobject;
 	SmoothFollow smoothfollow;
-	CameraViews cv;
+	CameraViews nextView;
 	// Use this for initialization
 	void Start () {
 		Input.multiTouchEnabled = true;
-		cv = CameraViews.Away;
+		nextView = CameraViews.Away;
 		smoothfollow = (SmoothFollow)GameObject.Find("Main Camera").GetComponent("SmoothFollow"); 
 		Moveobject = GameObject.FindGameObjectWithTag("pivot");
 	}
@@ -41,41 +41,41 @@ public class Camerswitch : MonoBehaviour {
 	ray = Hcamera.ScreenPointToRay(Input.GetTouch(i).position);	 
 	if (Physics.Raycast (ray,out hit)) {
 			if(Input.GetTouch(i).phase == TouchPhase.Began  && hit.collider.gameObject == CameraButton.gameObject) {
-					switch (cv) {
+					switch (nextView) {
 					case CameraViews.Away:
 						// This step only shortens the distance; height keeps its earlier value.
 						smoothfollow.distance =5.1f;
 						
-						cv = CameraViews.Upside;
+						nextView = CameraViews.Upside;
 						break;
 					case CameraViews.Upside:
 						smoothfollow.distance = 7.3f;
 						smoothfollow.height = 5.1f;
-						cv = CameraViews.left;
+						nextView = CameraViews.left;
 						break;
 					case CameraViews.left :
 						smoothfollow.distance = 5.1f;
 						smoothfollow.height = 2.5f;
 						Moveobject.transform.localRotation = Quaternion.Euler(0, 22 , 0);
-						cv = CameraViews.right;
+						nextView = CameraViews.right;
 						break;
 					case CameraViews.right :
 						smoothfollow.distance = 5.1f;
 						smoothfollow.height = 2.5f;
 						Moveobject.transform.localRotation = Quaternion.Euler(0, 310 , 0);
-						cv = CameraViews.inside;
+						nextView = CameraViews.inside;
 						break;
 					case CameraViews.inside :
 						// Only enables the inside camera; the follow settings stay as they were.
 						InsideCamera.gameObject.SetActive(true);
-						cv = CameraViews.standard;
+						nextView = CameraViews.standard;
 						break;
 					case CameraViews.standard :
 						smoothfollow.distance = 3f;
 						smoothfollow.height = 1f;
 						Moveobject.transform.localRotation = Quaternion.Euler(0, 0 , 0);
 						InsideCamera.gameObject.SetActive(false);
-						cv = CameraViews.Away;
+						nextView = CameraViews.Away;
 						break;
 					}
 				}

@@ -17,11 +17,11 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	public GameObject OkButton;
 	private RaycastHit hit;
 	int unlocklevel;
-	int t;
+	int threshold;
 	void Start()
 	{
 		AddControllerScript.LevelSelectionAds();
-		t=0;
+		threshold=0;
 		if(PlayerPrefs.GetInt ("levels")==0)
 	    {
 		 	PlayerPrefs.SetInt ("levels",0);
@@ -41,19 +41,19 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	}
 	void  Update()
 	{
-		Ray ray1 = Camera.main.ScreenPointToRay (Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		// Clicks on the scene are ignored while the locked dialog is shown.
 		if(!dialog.isShown){
 			if (Input.GetMouseButtonDown (0) || isTouchDown ()) 
 			{
-				if (Physics.Raycast (ray1, out hit)) 
+				if (Physics.Raycast (ray, out hit)) 
 				{
 					if (hit.collider.gameObject == backButton) 
 					{
 						Play_ButtonClickSound ();
 						Application.LoadLevel (2);
 					}
-					if(Physics.Raycast (ray1, out hit) && hit.collider.gameObject == FivePassenger ) 
+					if(Physics.Raycast (ray, out hit) && hit.collider.gameObject == FivePassenger ) 
 					{
 						Play_ButtonClickSound ();
 						PlayerPrefs.SetInt("Mode",0);//Normal Mode
@@ -63,11 +63,11 @@ public class LevelSelectionSceneScript : MonoBehaviour
 						Application.LoadLevel (4);
 					}
 					
-					if(Physics.Raycast (ray1, out hit) && hit.collider.gameObject == tenpassenger ) 
+					if(Physics.Raycast (ray, out hit) && hit.collider.gameObject == tenpassenger ) 
 					{		
-			// t is the mode's threshold; the mode opens only when unlocklevel is greater than t.
-			t=0;
-			if(t<unlocklevel){
+			// The mode opens only when unlocklevel is greater than its threshold.
+			threshold=0;
+			if(threshold<unlocklevel){
 						Play_ButtonClickSound ();
 						PlayerPrefs.SetInt("Mode",0);//Normal Mode
 						PlayerPrefs.SetInt("MaxEarning",2);
@@ -82,8 +82,8 @@ public class LevelSelectionSceneScript : MonoBehaviour
 					
 					if(hit.collider.gameObject == MaxEarnig )
 					{ 
-			t=1;
-			if(t<unlocklevel){	
+			threshold=1;
+			if(threshold<unlocklevel){	
 				Play_ButtonClickSound ();
 						PlayerPrefs.SetInt("MaxEarning",1);
 						loading.SetActive (true);						

@@ -10,9 +10,9 @@ using UnityEngine;
 
 public class Movement : MonoBehaviour {
 	
-	private RaycastHit raycast;
+	private RaycastHit hit;
 
-	GameObject obj;
+	GameObject mainCamera;
 	
 	Taffic taffic;
 	
@@ -20,56 +20,56 @@ public class Movement : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		obj =  GameObject.Find("Main Camera");
+		mainCamera =  GameObject.Find("Main Camera");
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		
 		// Taffic is fetched again every frame from the camera object found in Start.
-		taffic = obj.GetComponent<Taffic>();
+		taffic = mainCamera.GetComponent<Taffic>();
 		
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		control = true;
 		// The offsets are added in world space, so they do not turn with the car.
-		if(Physics.Raycast(transform.position + new Vector3(0f,0f,0.4f), forward, out raycast, 8))
+		if(Physics.Raycast(transform.position + new Vector3(0f,0f,0.4f), forward, out hit, 8))
 		{
 			control = false;
-			if(raycast.collider.tag == "Collider")
+			if(hit.collider.tag == "Collider")
 			{
-				Debug.DrawLine(transform.position + new Vector3(0f,0f,0.4f), raycast.point, Color.red);
+				Debug.DrawLine(transform.position + new Vector3(0f,0f,0.4f), hit.point, Color.red);
 				
 				taffic.notcondition(false);
 			}
-			if(raycast.collider.tag=="destroy"){
+			if(hit.collider.tag=="destroy"){
 				Destroy(transform.gameObject);
 			}
 		}
 		
-		if(Physics.Raycast(transform.position + new Vector3(0f,0f,0f), forward, out raycast, 8))
+		if(Physics.Raycast(transform.position + new Vector3(0f,0f,0f), forward, out hit, 8))
 		{
 			control = false;
-			if(raycast.collider.tag == "Collider")
+			if(hit.collider.tag == "Collider")
 			{
-				Debug.DrawLine(transform.position + new Vector3(0f,0f,0f), raycast.point, Color.red);
+				Debug.DrawLine(transform.position + new Vector3(0f,0f,0f), hit.point, Color.red);
 				
 				taffic.notcondition(false);
 			}
-			if(raycast.collider.tag=="destroy"){
+			if(hit.collider.tag=="destroy"){
 				Destroy(transform.gameObject);
 			}
 		}
 		
-		if(Physics.Raycast(transform.position + new Vector3(0f,0f,-0.4f), forward, out raycast, 8))
+		if(Physics.Raycast(transform.position + new Vector3(0f,0f,-0.4f), forward, out hit, 8))
 		{
 			control = false;
-			if(raycast.collider.tag == "Collider")
+			if(hit.collider.tag == "Collider")
 			{
-				Debug.DrawLine(transform.position + new Vector3(0f,0f,-0.4f), raycast.point, Color.red);
+				Debug.DrawLine(transform.position + new Vector3(0f,0f,-0.4f), hit.point, Color.red);
 				
 				taffic.notcondition(false);
 			}
-			if(raycast.collider.tag=="destroy"){
+			if(hit.collider.tag=="destroy"){
 				Destroy(transform.gameObject);
 			}
 		}

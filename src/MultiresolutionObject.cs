@@ -22,22 +22,22 @@ public class MultiresolutionObject : MonoBehaviour
 		
 		
 		float screenWidth = Screen.width;
-		float screenHight =Screen.height;
+		float screenHeight =Screen.height;
 		float scaleX = transform.localScale.x;	
 		float scaleY = transform.localScale.y;
 			
-		float W1max = scaleX * 480 / 800 * screenHight / screenWidth;
-		float W2max = scaleX * 480 / 800 * screenWidth / screenHight;
+		float W1max = scaleX * 480 / 800 * screenHeight / screenWidth;
+		float W2max = scaleX * 480 / 800 * screenWidth / screenHeight;
 		
-		float W3max = scaleX * 800 / 480 * screenWidth / screenHight ;
-		float W4max = scaleX * 800 / 480 * screenHight / screenWidth ;
+		float W3max = scaleX * 800 / 480 * screenWidth / screenHeight ;
+		float W4max = scaleX * 800 / 480 * screenHeight / screenWidth ;
 		
 		
-		float W1maxY = scaleY * 480 / 800 * screenHight / screenWidth;
-		float W2maxY = scaleY * 480 / 800 * screenWidth / screenHight;
+		float W1maxY = scaleY * 480 / 800 * screenHeight / screenWidth;
+		float W2maxY = scaleY * 480 / 800 * screenWidth / screenHeight;
 		
-		float W3maxY = scaleY * 800 / 480 * screenWidth / screenHight ;
-		float W4maxY = scaleY * 800 / 480 * screenHight / screenWidth ;
+		float W3maxY = scaleY * 800 / 480 * screenWidth / screenHeight ;
+		float W4maxY = scaleY * 800 / 480 * screenHeight / screenWidth ;
 
 		
 		// Example: on 1920×1080 the factor is 0.6 × 1.7778 ≈ 1.067; on a 480×800 portrait screen
@@ -45,7 +45,7 @@ public class MultiresolutionObject : MonoBehaviour
 		transform.localScale = new Vector3(W2max,transform.localScale.y,transform.localScale.z);	
 		
 		// The position is scaled from the current local x, so an x of 0 stays at 0.
-		float temp = transform.localPosition.x * 480 / 800 * screenWidth / screenHight;
+		float temp = transform.localPosition.x * 480 / 800 * screenWidth / screenHeight;
 		transform.localPosition = new Vector3(temp, transform.localPosition.y, transform.localPosition.z); 
 
 	}
