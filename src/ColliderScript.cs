@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name differs from the file name. The collision handler is empty.
+/// The collision handler is empty.
 /// </summary>
 public class ColliderScript : MonoBehaviour {
 

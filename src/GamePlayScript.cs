@@ -521,7 +521,6 @@ public class GamePlayScript : MonoBehaviour
 			StopGameObjects(true);
 			PlayerPrefs.SetInt("NextLevel",Application.loadedLevel);
 			PlayerPrefs.SetInt("LevelcompleteMode",1);
-			PlayerPrefs.SetInt("NextLevel" ,Application.loadedLevel);
 			    gameTimer.Pause();
 			audio.PlayOneShot(sound_win);
 			isGameOver = true;

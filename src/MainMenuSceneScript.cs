@@ -155,7 +155,6 @@ public class MainMenuSceneScript :MonoBehaviour
 		disableButtons = false;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-		rateusDialog = null;
 		// A fresh dialog is made on every Start, and its Later event is routed to
 		// RateUs_Button_Later_OnClick.
 		rateusDialog = new RateUsDialog();
